@@ -1,0 +1,8 @@
+namespace Peltafen.Compliance.GddModule.Entities
+{
+    public enum ApiType
+    {
+        Rest,
+        Soap
+    }
+}

@@ -1,0 +1,11 @@
+namespace Peltafen.Compliance.GddModule.Entities
+{
+    public enum DataType2
+    {
+        String,
+        Integer,
+        Decimal,
+        Date,
+        Boolean
+    }
+}
