@@ -64,8 +64,8 @@ namespace Peltafen.Compliance.GddExample
 
             var facturas = new Repositorio { TenantId = TenantId, EmpresaId = EmpresaId, Descripcion = "Facturas" };
             db.RepositoriosColumnas.AddRange(
-                new RepositorioColumna { TenantId = TenantId, Repositorio = facturas, Titulo = "Importe", TipoDato = DataType2.Decimal, Precision = 18, Escala = 2 },
-                new RepositorioColumna { TenantId = TenantId, Repositorio = facturas, Titulo = "Moneda", TipoDato = DataType2.String, TipoInformacion = DataKind.Description, TipoDescripcion = moneda });
+                new RepositorioColumna { TenantId = TenantId, Repositorio = facturas, Titulo = "Importe", TipoDato = DataType.Decimal, Precision = 18, Escala = 2 },
+                new RepositorioColumna { TenantId = TenantId, Repositorio = facturas, Titulo = "Moneda", TipoDato = DataType.String, TipoInformacion = DataKind.Description, TipoDescripcion = moneda });
             db.Formularios.Add(new Formulario { TenantId = TenantId, EmpresaId = EmpresaId, Modulo = "GDD", Nombre = "Carga", TipoFormulario = FormType.Entry, Repositorio = facturas });
 
             db.Apis.AddRange(

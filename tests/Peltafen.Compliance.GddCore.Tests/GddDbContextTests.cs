@@ -29,10 +29,10 @@ namespace Peltafen.Compliance.GddCore.Tests
             using (var db = Program.OpenDatabase())
             {
                 var columnas = db.RepositoriosColumnas.Include(c => c.TipoDescripcion).OrderBy(c => c.Titulo).ToList();
-                Assert.Equal(new[] { DataType2.Decimal, DataType2.String }, columnas.Select(c => c.TipoDato));
+                Assert.Equal(new[] { DataType.Decimal, DataType.String }, columnas.Select(c => c.TipoDato));
                 Assert.Equal(new[] { DataKind.Free, DataKind.Description }, columnas.Select(c => c.TipoInformacion));
                 Assert.Equal(new[] { null, "Moneda" }, columnas.Select(c => c.TipoDescripcion?.Titulo));
-                AssertRefused(new RepositorioColumna { TenantId = TenantId, RepositorioId = columnas[0].RepositorioId, Titulo = "Importe", TipoDato = DataType2.Integer });
+                AssertRefused(new RepositorioColumna { TenantId = TenantId, RepositorioId = columnas[0].RepositorioId, Titulo = "Importe", TipoDato = DataType.Integer });
             }
         }
 

@@ -19,7 +19,7 @@ namespace Peltafen.Compliance.GddModule.Entities
         public int RepositorioId { get; set; }
         [Required]
         [Column(TypeName = "nvarchar(24)")]
-        public DataType2 TipoDato { get; set; }
+        public DataType TipoDato { get; set; }
         public int? LongitudCaracter { get; set; }
         public int? Precision { get; set; }
         public int? Escala { get; set; }

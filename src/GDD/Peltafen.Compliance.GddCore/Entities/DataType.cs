@@ -1,6 +1,6 @@
 namespace Peltafen.Compliance.GddModule.Entities
 {
-    public enum DataType2
+    public enum DataType
     {
         String,
         Integer,
